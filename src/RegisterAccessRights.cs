@@ -1,0 +1,9 @@
+namespace PelbeLix
+{
+    public enum RegisterAccessRights
+    {
+        Read,
+        Write,
+        ReadWrite
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelbeLix.supported_nodes
+{
+    interface IModBusControl
+    {
+        void SetModBus(Modbus modbus, byte slaveAddress);
+    }
+}
