@@ -17,7 +17,7 @@ namespace PelbeLix
         {
             dataFromEvent = false;
         }
-        public ModBusRegisterDefine(RegisterAccessRights access, int registerAddress, int length, string name, RegisterValueFormat registerFormat, string data = null)
+        public ModBusRegisterDefine(RegisterAccessRights access, int registerAddress, int length, string name, RegisterValueFormat registerFormat = RegisterValueFormat.UINT16, string data = null)
         {
             this.access = access;
             this.registerAddress = registerAddress;

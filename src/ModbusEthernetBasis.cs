@@ -10,7 +10,7 @@ namespace PelbeLix
         protected Socket ethModbus;
         protected byte[] rxBuffer = new byte[2048];
 
-        private int rxLength;
+        protected int rxLength;
 
         protected ushort id;
 
@@ -85,6 +85,8 @@ namespace PelbeLix
                         raw = this.CreateReadHeader(this.id, actionToSend.slave, actionToSend.registerAddress, transactionID, actionToSend.FuncCode);
                         break;
                     case ModBusFunctionCode.WRITE_MULTIPLE_REGISTERS:
+                    case ModBusFunctionCode.FIRMWARE_UPDATE_COMMAND:
+                    case ModBusFunctionCode.FIRMWARE_UPDATE_DATA:
                         raw = this.CreateWriteHeader(this.id, actionToSend.slave, actionToSend.registerAddress, actionToSend.GetSendData(), actionToSend.FuncCode);
                         break;
                     case ModBusFunctionCode.WRITE_SINGLE_REGISTER:
@@ -126,6 +128,8 @@ namespace PelbeLix
             switch (fkt)
             {
                 case ModBusFunctionCode.READ_HOLDING_REGISTERS:
+                case ModBusFunctionCode.FIRMWARE_UPDATE_COMMAND:
+                case ModBusFunctionCode.FIRMWARE_UPDATE_DATA:
                     if (!this.HasPayload(this.rxBuffer[8]))
                     {
                         break;
@@ -145,9 +149,9 @@ namespace PelbeLix
 
                         if (this.currentAction.slave == this.rxBuffer[6])
                         {
-                            if (this.currentAction is ManualModbusAction)
+                            if (!(this.currentAction is AutoModbusAction))
                             {
-                                ((ManualModbusAction)this.currentAction).OnFinished(
+                                this.currentAction.OnFinished(
                                     new ModbusAnswerReceivedEventArgs(this.rxBuffer[6],
                                         this.currentAction.registerAddress, dataPayload));
                             }
@@ -180,6 +184,9 @@ namespace PelbeLix
 
                         Trace.TraceInformation(
                             $"Rx ID: {this.currentAction.ID} | {fkt}, Address: {dataPayload[0]} Amount: {dataPayload[1]}");
+
+                        this.currentAction.OnFinished(
+                            new ModbusAnswerReceivedEventArgs(this.rxBuffer[6], this.currentAction.registerAddress, dataPayload));
 
                         this.currentAction = null;
                     }

@@ -362,6 +362,7 @@ namespace PelbeLix
 
                         if(opcode == Opcodes.BinaryFrame)
                         {
+                            rxLength = this.rxLen;
                             HandlePayload();
                         }
                         else

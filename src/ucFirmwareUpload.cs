@@ -83,6 +83,12 @@ namespace PelbeLix
 
         void Ac_Finished(object sender, ModbusAnswerReceivedEventArgs e)
         {
+            // Answers arrive on a socket thread; the progress bar and message boxes need the UI thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler<ModbusAnswerReceivedEventArgs>(Ac_Finished), sender, e);
+                return;
+            }
             switch (state)
             { 
                 case UploadState.StartSend:
@@ -205,13 +211,16 @@ namespace PelbeLix
             {
                 // Registers: address low word, address high word, byte count, then the data two
                 // bytes per register with the first byte in the high half, so bytes {0x12, 0x34}
-                // give 0x1234. A 200-byte block therefore takes 103 registers.
-                short[] tx = new short[3+Data.Length/2];
+                // give 0x1234. A 200-byte block therefore takes 103 registers; an odd last byte
+                // goes in the high half of one more register.
+                short[] tx = new short[3+(Data.Length+1)/2];
                 tx[0] = (Int16)Address;
                 tx[1] = (Int16)(Address >> 16);
                 tx[2] = (Int16)Data.Length;
                 for(int i = 0; i < Data.Length/2; i++)
                     tx[3 + i] = (Int16)((Data[i * 2] << 8) | Data[i*2+1]);
+                if (Data.Length % 2 == 1)
+                    tx[tx.Length - 1] = (Int16)(Data[Data.Length - 1] << 8);
                 return tx;
             }
 

@@ -12,14 +12,14 @@ namespace PelbeLix.supported_nodes
         {
             // Each takes two registers, 41015 to 41016 and 41017 to 41018, just before Power on
             // Time at 41019.
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41015, 2, "UTC Time", ModBusRegisterDefine.RegisterValueFormat.Timestamp));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41017, 2, "Local Time", ModBusRegisterDefine.RegisterValueFormat.Timestamp));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41015, 2, "UTC Time", RegisterValueFormat.Timestamp));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41017, 2, "Local Time", RegisterValueFormat.Timestamp));
 
             // bus
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41998, 1, "Parity bit", ModBusRegisterDefine.RegisterValueFormat.Flags));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41999, 1, "Stop bit(s)", ModBusRegisterDefine.RegisterValueFormat.Flags));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42000, 1, "BaudRate", ModBusRegisterDefine.RegisterValueFormat.Flags));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42001, 1, "Slave Address", ModBusRegisterDefine.RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41998, 1, "Parity bit", RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41999, 1, "Stop bit(s)", RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42000, 1, "BaudRate", RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42001, 1, "Slave Address", RegisterValueFormat.Flags));
         }
 
     }

@@ -77,7 +77,7 @@ namespace PelbeLix.supported_nodes
                 if (Decimal.TryParse(lstTableDataTextbox[index].Text, out dummy) == true)
                 {
 
-                    ConversionTool.Encode((ushort)RegisterValueFormat.Temp16, dummy, index*2, regValues);
+                    ConversionTool.Encode((byte)RegisterValueFormat.Temp16, dummy, index*2, regValues);
 
                 }
                 else

@@ -7,7 +7,7 @@ namespace PelbeLix.supported_nodes
     {
         public RST_D()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 2, "Ambient Temperature", ModBusRegisterDefine.RegisterValueFormat.Float));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 2, "Ambient Temperature", RegisterValueFormat.Float));
         }
     }
 }

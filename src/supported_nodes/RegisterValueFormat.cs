@@ -18,5 +18,23 @@ namespace PelbeLix.supported_nodes
         IP_ADDRESS = 262,
         ARRAY8 = 263,
         TIME = 264,
+
+        // Names used by the node definitions for the formats above.
+        ubyte = UINT8, ubyte_xxx = UINT8, f44_ubyte = UINT8,
+        sbyte_ = SINT8, f44_signed = SINT8,
+        Unsigned = UINT16, UnsignedInt = UINT16, uword = UINT16, U16 = UINT16, Decimal = UINT16, Dec16 = UINT16,
+        IntegerDecimal1 = UINT16, format_Numeric = UINT16, format_Scale = UINT16,
+        Signed = SINT16, Signed16 = SINT16, format_Hours = SINT16, Int32 = SINT16,
+        Unsigned32 = UINT32, UInt32 = UINT32, U32 = UINT32, Dec32 = UINT32, IntegerDecimal2 = UINT32, UnsignedLongRecord = UINT32,
+        Float = FLOAT32, Single = FLOAT32, FloatingPointDecimal2 = FLOAT32, Temp16 = FLOAT32,
+        I16_1DGT = SINT16 + 1, format_Temperature = I16_1DGT,
+        f88 = SINT16 + 8 + 6, f88_xxx = f88,
+        HEX16 = HEX4, Flags = HEX4,
+        Hex = HEX8, Binary = HEX8,
+        HexArray = ARRAY8, RawBytes16 = ARRAY8, U8_U8 = ARRAY8,
+        Text = TEXT, String = TEXT, STR = TEXT,
+        Timestamp = TIME, T16 = TIME, UtcRead = TIME, UtcLocal = TIME,
+        IpAddress = IP_ADDRESS,
+        MacAddress = MAC_ADDRESS,
     }
 }

@@ -9,7 +9,7 @@ namespace PelbeLix.supported_nodes
     {
         public VMN_05LM02()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Requested Speed", ModBusRegisterDefine.RegisterValueFormat.Flags));// special values
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Requested Speed", RegisterValueFormat.Flags));// special values
         }
     }
 }

@@ -9,7 +9,7 @@ namespace PelbeLix.supported_nodes
     {
         public VMN_17LMP01()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 1, "Ventilation switch position", ModBusRegisterDefine.RegisterValueFormat.Flags));// special values
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 1, "Ventilation switch position", RegisterValueFormat.Flags));// special values
         }
     }
 }

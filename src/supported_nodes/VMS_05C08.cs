@@ -8,7 +8,7 @@ namespace PelbeLix.supported_nodes
     {
         public VMS_05C08()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "CO2 Level", ModBusRegisterDefine.RegisterValueFormat.Flags));// special values
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "CO2 Level", RegisterValueFormat.Flags));// special values
         }
     }
 }

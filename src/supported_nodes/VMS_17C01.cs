@@ -10,9 +10,9 @@ namespace PelbeLix.supported_nodes
     {
         public VMS_17C01()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Co2 Level", ModBusRegisterDefine.RegisterValueFormat.Flags));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Ventilation demand %", ModBusRegisterDefine.RegisterValueFormat.Flags));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 1, "Ventilation switch position", ModBusRegisterDefine.RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Co2 Level", RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Ventilation demand %", RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 1, "Ventilation switch position", RegisterValueFormat.Flags));
         }
     }
 }

@@ -10,12 +10,12 @@ namespace PelbeLix.supported_nodes
     {
         public VMS_17HB01()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 2, "Ambient Temperature", ModBusRegisterDefine.RegisterValueFormat.Float));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 1, "ambient Humidity", ModBusRegisterDefine.RegisterValueFormat.Flags));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41003, 2, "Dew point", ModBusRegisterDefine.RegisterValueFormat.Float));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41005, 1, "Ventilation demand %", ModBusRegisterDefine.RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 2, "Ambient Temperature", RegisterValueFormat.Float));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 1, "ambient Humidity", RegisterValueFormat.Flags));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41003, 2, "Dew point", RegisterValueFormat.Float));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41005, 1, "Ventilation demand %", RegisterValueFormat.Flags));
             // Same address and format as the switch position in VMS_17C01 and VMN_17LMP01.
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 1, "Ventilation switch position", ModBusRegisterDefine.RegisterValueFormat.Flags));// special values
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 1, "Ventilation switch position", RegisterValueFormat.Flags));// special values
         
         }
     }
