@@ -94,6 +94,8 @@ namespace PelbeLix
 
             dg.AutoGenerateColumns = false;
             dg.DataSource = traceItems;
+            // Mono rebuilds all rows on every change of the bound list, without RowsAdded.
+            traceItems.ListChanged += (s, e) => output_RowsAdded(dg, new DataGridViewRowsAddedEventArgs(0, dg.Rows.Count));
         }
 
         void output_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)

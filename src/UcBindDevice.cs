@@ -360,7 +360,7 @@ namespace PelbeLix {
                     break;
 
                 case 43300:
-                    PushButtonBinding = (byte)e.ReceivedData[0];
+                    PushButtonBinding = (byte)(e.ReceivedData[0] >> 8); // set in the high byte
                     break;
 
                 case 43900:
