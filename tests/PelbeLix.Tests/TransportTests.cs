@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PelbeLix.Tests
+{
+    /// <summary>
+    /// Each transport against the bridge stand-in: node 2 answers with its device id.
+    /// </summary>
+    public class TransportTests
+    {
+        const uint ProductionNodeId = 0x0001FA07;
+
+        static ModbusAnswerReceivedEventArgs Queue(Modbus modbus, ModBusFunctionCode function, ushort register, params short[] data)
+        {
+            ModbusAnswerReceivedEventArgs answer = null;
+            ManualModbusAction act = new ManualModbusAction();
+            act.FuncCode = function;
+            act.slave = 2;
+            act.registerAddress = register;
+            act.SetSendData(data);
+            act.Finished += (s, e) => answer = e;
+            modbus.AddModbusActionToQueue(act);
+            Ui.WaitUntil(() => answer != null, function + " answer");
+            return answer;
+        }
+
+        static void ReadsDeviceId(Modbus modbus, StandIn standIn)
+        {
+            Ui.WaitUntil(() => modbus.ConnectionState == ConnectionState.Connected, "connection\n" + standIn.Output);
+            ModbusAnswerReceivedEventArgs answer = Queue(modbus, ModBusFunctionCode.READ_HOLDING_REGISTERS, 40002, 2);
+            Assert.Equal(ProductionNodeId, ModbusConvert.ConvertDataToUInt32(answer.ReceivedData));
+            Assert.Equal(2, answer.SlaveAdress);
+        }
+
+        [Fact]
+        public void ClientReadsDeviceIdAndFinishesWrites()
+        {
+            Ui.Run(form =>
+            {
+                using (StandIn standIn = new StandIn("serve 127.0.0.1"))
+                {
+                    Ui.WaitUntil(() => standIn.Output.Contains("serving"), "the stand-in");
+                    ModbusEthernetClient client = new ModbusEthernetClient();
+                    client.Connect("127.0.0.1");
+                    try
+                    {
+                        ReadsDeviceId(client, standIn);
+                        ModbusAnswerReceivedEventArgs written = Queue(client, ModBusFunctionCode.WRITE_MULTIPLE_REGISTERS, 45003, 7, 8);
+                        Assert.Equal(new short[] { unchecked((short)45003), 2 }, written.ReceivedData);
+                        Assert.Equal(new short[] { 7, 8 }, Queue(client, ModBusFunctionCode.READ_HOLDING_REGISTERS, 45003, 2).ReceivedData);
+                    }
+                    finally
+                    {
+                        // The side that owns port 502 closes last, so the port is free for the next test.
+                        client.Disconnect();
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void ListenerReadsDeviceId()
+        {
+            Ui.Run(form =>
+            {
+                ModbusEthernetListener listener = new ModbusEthernetListener();
+                listener.Connect("");
+                using (StandIn standIn = new StandIn("connect 127.0.0.1"))
+                    ReadsDeviceId(listener, standIn);
+                listener.Disconnect();
+            });
+        }
+
+        [Fact]
+        public void WebSocketReadsDeviceId()
+        {
+            Ui.Run(form =>
+            {
+                MakeCertificate();
+                WebSocketModbus webSocket = new WebSocketModbus();
+                webSocket.Connect("");
+                using (StandIn standIn = new StandIn("websocket 127.0.0.1"))
+                {
+                    // The socket counts as connected from the accept on, before TLS and the upgrade.
+                    Ui.WaitUntil(() => standIn.Output.Contains("WebSocket open"), "the upgrade\n" + standIn.Output);
+                    ReadsDeviceId(webSocket, standIn);
+                }
+                webSocket.Disconnect();
+            });
+        }
+
+        /// <summary>
+        /// WebSocketModbus loads the one certificate beside the executable, with password "secret".
+        /// </summary>
+        public static void MakeCertificate()
+        {
+            string dir = Path.GetDirectoryName(Application.ExecutablePath);
+            string pfx = Path.Combine(dir, "test.pfx");
+            if (File.Exists(pfx))
+                return;
+            string key = Path.Combine(dir, "test.key"), cert = Path.Combine(dir, "test.crt");
+            Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=localhost -keyout " + key + " -out " + cert);
+            Run("openssl", "pkcs12 -export -in " + cert + " -inkey " + key + " -out " + pfx +
+                " -passout pass:secret -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
+        }
+
+        public static string Run(string file, string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                    throw new InvalidOperationException(file + " " + arguments + ": " + output);
+                return output;
+            }
+        }
+    }
+}
