@@ -208,7 +208,8 @@ namespace PelbeLix
             this.pnlNode.AutoScroll = true;
             this.pnlNode.Dock = System.Windows.Forms.DockStyle.Right;
             this.pnlNode.Name = "pnlNode";
-            this.pnlNode.Size = new System.Drawing.Size(260, 300);
+            this.pnlNode.Size = new System.Drawing.Size(300, 300);
+            this.pnlNode.Visible = false;
             // 
             // pnlRegisterButtons
             // 
@@ -254,7 +255,7 @@ namespace PelbeLix
             // 
             // Form1
             // 
-            this.ClientSize = new System.Drawing.Size(984, 661);
+            this.ClientSize = new System.Drawing.Size(1200, 700);
             this.Controls.Add(this.tabs);
             this.Controls.Add(this.pnlLeft);
             this.Controls.Add(this.dgvLog);

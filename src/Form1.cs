@@ -239,6 +239,7 @@ namespace PelbeLix
                 old.Dispose();
             pnlNode.Controls.Clear();
             Control panel = shown.GetNodeControl();
+            pnlNode.Visible = panel != null;
             if (panel != null)
             {
                 pnlNode.Controls.Add(panel);
