@@ -34,7 +34,8 @@ namespace PelbeLix
             nudBridgeAddress.Value = Settings.Default.lastUsedMasterAddress;
             cbTransport.SelectedIndex = 0;
             tabFirmware.Controls.Add(new ucFirmwareUpload(this) { Dock = DockStyle.Fill });
-            ShowBindDevice();
+            if (ucBindDevice == null)
+                ShowBindDevice();
         }
 
         /// <summary>
@@ -71,7 +72,6 @@ namespace PelbeLix
             ucBindDevice = new UcBindDevice(this, DalbetiaSlaveId) { Dock = DockStyle.Fill };
             tabBind.Controls.Add(ucBindDevice);
             // Its answers are shown through BeginInvoke, which needs a handle while the tab is hidden.
-            ucBindDevice.CreateControl();
             IntPtr handle = ucBindDevice.Handle;
         }
 
@@ -235,9 +235,8 @@ namespace PelbeLix
 
             dgvRegisters.DataSource = new List<ModBusRegisterDefine>(shown.ModBusRegisters);
 
-            foreach (Control old in pnlNode.Controls)
-                old.Dispose();
-            pnlNode.Controls.Clear();
+            while (pnlNode.Controls.Count > 0)
+                pnlNode.Controls[0].Dispose();
             Control panel = shown.GetNodeControl();
             pnlNode.Visible = panel != null;
             if (panel != null)
