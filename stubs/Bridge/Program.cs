@@ -266,7 +266,7 @@ namespace BridgeStandIn
             return values;
         }
 
-        static int Word(byte[] data, int index)
+        public static int Word(byte[] data, int index)
         {
             return data[index] << 8 | data[index + 1];
         }
@@ -474,7 +474,7 @@ usage: mono Bridge.exe MODE HOST [--unit ADDRESS=DEVICEID]... [--image FILE]
                     return;
                 int length = head[1] & 0x7F;
                 if (length == 126)
-                    length = Word(ReadExactly(ssl, 2), 0);
+                    length = Bridge.Word(ReadExactly(ssl, 2), 0);
                 else if (length == 127)
                     length = (int)ReadExactly(ssl, 8).Skip(4).Aggregate(0L, (v, b) => v << 8 | b);
                 byte[] mask = (head[1] & 0x80) != 0 ? ReadExactly(ssl, 4) : null;
@@ -490,11 +490,6 @@ usage: mono Bridge.exe MODE HOST [--unit ADDRESS=DEVICEID]... [--image FILE]
                 if (opcode == 2 && payload.Length >= 8)
                     send(bridge.Answer(payload, send));
             }
-        }
-
-        static int Word(byte[] data, int index)
-        {
-            return data[index] << 8 | data[index + 1];
         }
 
         static byte[] ReadExactly(Stream stream, int count)
