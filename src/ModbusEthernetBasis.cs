@@ -76,6 +76,7 @@ namespace PelbeLix
 
 
                 this.id++;
+                actionToSend.ID = this.id;
 
                 switch (actionToSend.FuncCode)
                 {

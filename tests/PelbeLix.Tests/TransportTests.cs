@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -89,6 +91,48 @@ namespace PelbeLix.Tests
                     ReadsDeviceId(webSocket, standIn);
                 }
                 webSocket.Disconnect();
+            });
+        }
+
+        /// <summary>
+        /// A bridge that answers a write at once: the answer is handled inside the send, before
+        /// SendModbusAction returns.
+        /// </summary>
+        class AnswerInsideSend : ModbusEthernetBasis
+        {
+            public AnswerInsideSend(TcpListener bridge)
+            {
+                ethModbus = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                ethModbus.Connect((IPEndPoint)bridge.LocalEndpoint);
+            }
+
+            protected override void SendModbus(byte[] rawModbus)
+            {
+                // A write's answer repeats the request's header, address and count.
+                Array.Copy(rawModbus, rxBuffer, 12);
+                rxLength = 12;
+                HandlePayload();
+            }
+        }
+
+        [Fact]
+        public void AnswerBeforeTheSendReturnsFinishesItsAction()
+        {
+            Ui.Run(form =>
+            {
+                TcpListener bridge = new TcpListener(IPAddress.Loopback, 0);
+                bridge.Start();
+                AnswerInsideSend transport = new AnswerInsideSend(bridge);
+                try
+                {
+                    ModbusAnswerReceivedEventArgs written = Queue(transport, ModBusFunctionCode.WRITE_MULTIPLE_REGISTERS, 45003, 7);
+                    Assert.Equal(new short[] { unchecked((short)45003), 1 }, written.ReceivedData);
+                }
+                finally
+                {
+                    transport.Disconnect();
+                    bridge.Stop();
+                }
             });
         }
 
