@@ -6,6 +6,8 @@ IPHLPAPI := stubs/iphlpapi/libIpHlpApi.so
 TESTS := tests/PelbeLix.Tests/bin/$(CONFIG)/net48
 # Mono finds the IpHlpApi.dll stand-in as libIpHlpApi.so on this path.
 export LD_LIBRARY_PATH := $(CURDIR)/stubs/iphlpapi
+# The designer's "Microsoft Sans Serif" is drawn in Liberation Sans, whose metrics fit its buttons.
+export FONTCONFIG_FILE := $(CURDIR)/fonts.conf
 
 .PHONY: build test run
 

@@ -108,7 +108,6 @@ namespace PelbeLix
             this.btnConnect.Name = "btnConnect";
             this.btnConnect.Size = new System.Drawing.Size(85, 24);
             this.btnConnect.Text = "Connect";
-            this.btnConnect.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
             // 
             // btnDisconnect
@@ -118,7 +117,6 @@ namespace PelbeLix
             this.btnDisconnect.Name = "btnDisconnect";
             this.btnDisconnect.Size = new System.Drawing.Size(95, 24);
             this.btnDisconnect.Text = "Disconnect";
-            this.btnDisconnect.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnDisconnect.Click += new System.EventHandler(this.btnDisconnect_Click);
             // 
             // cbRetryOnTimeout

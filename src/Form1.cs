@@ -242,6 +242,7 @@ namespace PelbeLix
             if (panel != null)
             {
                 pnlNode.Controls.Add(panel);
+                pnlNode.Width = panel.Width + SystemInformation.VerticalScrollBarWidth;
                 IModBusControl modBusControl = panel as IModBusControl;
                 if (modBusControl != null)
                     modBusControl.SetModBus(ModbusInterface, shown.ModBusAddress);

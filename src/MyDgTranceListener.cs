@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -107,7 +108,19 @@ namespace PelbeLix
             {
                 // if last is visible, keep scrolling to push off the top
                 if(dg.FirstDisplayedScrollingRowIndex >= dg.Rows.Count - countVisible - e.RowCount -1)
+                {
                     dg.FirstDisplayedScrollingRowIndex = dg.Rows.Count - countVisible;
+                    // Mono only stores that index; its grid scrolls on its scroll bar's Scroll event, as when the thumb is
+                    // dragged, and sets the bar's range when it paints. The height is a row's: reading RowTemplate's would
+                    // give the template a style that Mono then shares among all new rows, and so their colours.
+                    foreach(VScrollBar bar in dg.Controls.OfType<VScrollBar>())
+                    {
+                        dg.Refresh();
+                        bar.Value = Math.Min(bar.Maximum, dg.FirstDisplayedScrollingRowIndex * dg.Rows[0].Height);
+                        typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value) });
+                    }
+                }
             }
 
             for(int i=e.RowIndex; i < e.RowIndex + e.RowCount; ++i)

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PelbeLix.supported_nodes;
@@ -25,6 +26,21 @@ namespace PelbeLix.Tests
 
                 Trace.TraceWarning("trace reaches the log pane");
                 Ui.WaitUntil(() => Ui.Log(form).Contains("Warning: trace reaches the log pane"), "the trace in the log pane");
+            });
+        }
+
+        [Fact]
+        public void LogPaneKeepsTheNewestRowInView()
+        {
+            Ui.Run(form =>
+            {
+                DataGridView log = Ui.Get<DataGridView>(form, "dgvLog");
+                int rows = log.Rows.Count;
+                for (int i = 0; i < 20; i++)
+                    Trace.TraceInformation("row " + i + " of more than the pane holds");
+                Ui.WaitUntil(() => log.Rows.Count >= rows + 20, "the rows in the log pane");
+                Rectangle newest = log.GetRowDisplayRectangle(log.Rows.Count - 1, false);
+                Assert.True(newest.Height > 0 && newest.Bottom <= log.ClientSize.Height, "the newest row is at " + newest);
             });
         }
     }

@@ -257,6 +257,8 @@ namespace PelbeLix.Tests
 
             WithBridge((form, standIn) =>
             {
+                // The user opens the tab, which gives the control the handle that takes its answers to the UI thread.
+                Ui.Get<TabControl>(form, "tabs").SelectedTab = Ui.Get<TabPage>(form, "tabFirmware");
                 ucFirmwareUpload upload = (ucFirmwareUpload)Ui.Get<TabPage>(form, "tabFirmware").Controls[0];
                 Ui.Click(upload, "btnUpdate");
                 Assert.Equal(new[] { "No file loaded" }, Ui.MessageBoxes);
