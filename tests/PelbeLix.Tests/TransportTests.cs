@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -132,6 +133,37 @@ namespace PelbeLix.Tests
                 {
                     transport.Disconnect();
                     bridge.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AnswerBehindAnUnaskedFrameInOneReadFinishesItsAction()
+        {
+            Ui.Run(form =>
+            {
+                ModbusEthernetListener listener = new ModbusEthernetListener();
+                listener.Connect("");
+                try
+                {
+                    using (TcpClient bridge = new TcpClient("127.0.0.1", 502))
+                    {
+                        NetworkStream stream = bridge.GetStream();
+                        Task.Run(() =>
+                        {
+                            byte[] request = new byte[12];
+                            stream.Read(request, 0, request.Length);
+                            // A value list the bridge sends unasked (45003 = 9), then the answer (7), in one write.
+                            byte[] frames = { 0, 0, 0, 0, 0, 7, 2, 0x66, 1, 0xAF, 0xCB, 0, 9, request[0], request[1], 0, 0, 0, 5, 2, 3, 2, 0, 7 };
+                            stream.Write(frames, 0, frames.Length);
+                        });
+                        Ui.WaitUntil(() => listener.ConnectionState == ConnectionState.Connected, "connection");
+                        Assert.Equal(new short[] { 7 }, Queue(listener, ModBusFunctionCode.READ_HOLDING_REGISTERS, 45003, 1).ReceivedData);
+                    }
+                }
+                finally
+                {
+                    listener.Disconnect();
                 }
             });
         }
