@@ -330,15 +330,15 @@ namespace PelbeLix
                 if (bytesRead >= 9)
                 {
                     this.rxLength = bytesRead;
-                    this.HandlePayload();
                     // One read can hold several frames; each frame's header gives its length.
-                    int frameLength = 6 + (this.rxBuffer[4] << 8 | this.rxBuffer[5]);
-                    while (frameLength > 6 && this.rxLength - frameLength >= 9)
+                    while (true)
                     {
+                        this.HandlePayload();
+                        int frameLength = 6 + (this.rxBuffer[4] << 8 | this.rxBuffer[5]);
+                        if (frameLength <= 6 || this.rxLength - frameLength < 9)
+                            break;
                         this.rxLength -= frameLength;
                         Array.Copy(this.rxBuffer, frameLength, this.rxBuffer, 0, this.rxLength);
-                        this.HandlePayload();
-                        frameLength = 6 + (this.rxBuffer[4] << 8 | this.rxBuffer[5]);
                     }
                     // Get the rest of the data.
                     client.BeginReceive(this.rxBuffer, 0, this.rxBuffer.Length, 0, this.ReceiveCallback, client);
