@@ -125,13 +125,14 @@ namespace PelbeLix
 
         public static void PingAll()
         {
-            Ping testPing = new Ping();
+            using (Ping testPing = new Ping())
+            {
+                PingOptions options = new PingOptions(1, true);
 
-            PingOptions options = new PingOptions(1, true);
-
-            // Blocks for up to 100 ms; the reply is discarded and a PingException is not caught
-            // here.
-            PingReply reply = testPing.Send("10.255.255.255", 100);
+                // Blocks for up to 100 ms; the reply is discarded and a PingException is not caught
+                // here.
+                PingReply reply = testPing.Send("10.255.255.255", 100);
+            }
         }
 
         /// <summary>
@@ -140,11 +141,12 @@ namespace PelbeLix
         /// </summary>
         public static void PingIP(IPAddress ip)
         {
-            Ping testPing = new Ping();
+            using (Ping testPing = new Ping())
+            {
+                PingOptions options = new PingOptions(1, true);
 
-            PingOptions options = new PingOptions(1, true);
-
-            PingReply reply = testPing.Send(ip, 100);
+                PingReply reply = testPing.Send(ip, 100);
+            }
         }
 	}
 }

@@ -50,7 +50,7 @@ namespace PelbeLix
                 DEV_BROADCAST_DEVICEINTERFACE devBroadcastDeviceInterface = new DEV_BROADCAST_DEVICEINTERFACE();
                 devBroadcastDeviceInterface.dbcc_size = DEV_BROADCAST_DEVICEINTERFACE.Size;
                 devBroadcastDeviceInterface.dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
-                devBroadcastDeviceInterface.dbcc_classguid = new Guid("{4d36e978-e325-11ce-bfc1-08002be10318}");
+                devBroadcastDeviceInterface.dbcc_classguid = new Guid("{86e0d1e0-8089-11d0-9ce4-08003e301f73}"); // serial port interfaces
 
                 // Flags 0 means hRecipient is a window handle, so notifications arrive as messages
                 // to that window. On failure the call returns IntPtr.Zero without throwing, and

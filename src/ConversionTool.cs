@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -25,14 +26,15 @@ namespace PelbeLix
             return _1970.AddSeconds(time).ToString("dd-MM-yy HH:mm:ss");
         }
         /// <summary>
-        /// Parses with the current culture, and a failed parse gives 0. The parsed clock time is
-        /// used as is, without a time zone shift, so it round-trips with ConvertUnixTime.
+        /// Parses ConvertUnixTime's own form first, whatever the culture, then with the current
+        /// culture, and a failed parse gives 0. The parsed clock time is used as is, without a time
+        /// zone shift, so it round-trips with ConvertUnixTime.
         /// </summary>
         public static uint ConvertToUnixTime(string time)
         {
             DateTime t = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Unspecified);
             double time_uint = 0u;
-            if (DateTime.TryParse(time, out t))
+            if (DateTime.TryParseExact(time, "dd-MM-yy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out t) || DateTime.TryParse(time, out t))
             {                
                 time_uint = (t - _1970).TotalSeconds;
             }

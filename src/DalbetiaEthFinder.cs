@@ -46,7 +46,16 @@ namespace PelbeLix
                 // EndReceive overwrites this with the sender's endpoint, so the starting value is
                 // not used.
                 IPEndPoint ip = new IPEndPoint(IPAddress.Broadcast, 0);
-                byte[] bytes = u.EndReceive(ar, ref ip);
+                byte[] bytes = new byte[0];
+                try
+                {
+                    bytes = u.EndReceive(ar, ref ip);
+                }
+                catch (SocketException ex)
+                {
+                    // An error reported on the socket ends this receive only; the next is armed below.
+                    Trace.TraceWarning("DALBETIA detection: " + ex.Message);
+                }
                 string data = Encoding.ASCII.GetString(bytes);
 
                 // A datagram counts only if its ASCII text contains both markers. Each address is

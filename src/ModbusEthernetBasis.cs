@@ -327,21 +327,20 @@ namespace PelbeLix
                 {
                 }
 
-                if (bytesRead >= 9)
+                if (bytesRead > 0)
                 {
-                    this.rxLength = bytesRead;
-                    // One read can hold several frames; each frame's header gives its length.
-                    while (true)
+                    this.rxLength += bytesRead;
+                    // One read can hold several frames, or only a part of one; each frame's header
+                    // gives its length, and a part stays at the buffer's start until the rest comes.
+                    int frameLength;
+                    while (this.rxLength >= 9 && this.rxLength >= (frameLength = 6 + (this.rxBuffer[4] << 8 | this.rxBuffer[5])))
                     {
                         this.HandlePayload();
-                        int frameLength = 6 + (this.rxBuffer[4] << 8 | this.rxBuffer[5]);
-                        if (frameLength <= 6 || this.rxLength - frameLength < 9)
-                            break;
                         this.rxLength -= frameLength;
                         Array.Copy(this.rxBuffer, frameLength, this.rxBuffer, 0, this.rxLength);
                     }
                     // Get the rest of the data.
-                    client.BeginReceive(this.rxBuffer, 0, this.rxBuffer.Length, 0, this.ReceiveCallback, client);
+                    client.BeginReceive(this.rxBuffer, this.rxLength, this.rxBuffer.Length - this.rxLength, 0, this.ReceiveCallback, client);
                 }
             }
         }

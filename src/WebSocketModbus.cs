@@ -9,6 +9,7 @@ using System.Security.Authentication;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace PelbeLix
@@ -138,8 +139,10 @@ namespace PelbeLix
                         // test contains only
                         if(read.Contains("Upgrade: websocket"))
                         {
-                            // make & send response
-                            string response = "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: s3pPLMBiTxaQ9kYGzzhZRbK+xOo=\r\n\r\n";
+                            // make & send response, its accept value derived from the client's key
+                            string key = Regex.Match(read, @"Sec-WebSocket-Key:\s*(\S+)", RegexOptions.IgnoreCase).Groups[1].Value;
+                            string accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+                            string response = "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n";
                             byte[] data = Encoding.ASCII.GetBytes(response);
 
                             stream.Write(data, 0, data.Length);
@@ -164,6 +167,11 @@ namespace PelbeLix
                             stream.Write(data, 0, data.Length);
                             Disconnect();
                         }
+                    }
+                    else if(n == 0)
+                    {
+                        // The client closed before its request ended.
+                        Disconnect();
                     }
                     else
                     {
@@ -215,7 +223,7 @@ namespace PelbeLix
                             else
                             {
                                 // no mask, just receive data
-                                strm.BeginRead(rxBuffer, 0, rxBuffer.Length, ReceiveModbusCallback, stream);
+                                strm.BeginRead(rxBuffer, 0, this.expectedLen, ReceiveModbusCallback, stream);
                             }
                         }
                         else
@@ -244,6 +252,7 @@ namespace PelbeLix
 
                         stream.Close();
                         ethModbus.Close();
+                        Disconnect();
                     }
                 }
                 catch(ObjectDisposedException)
@@ -291,7 +300,7 @@ namespace PelbeLix
                         else
                         {
                             // no mask, just receive data
-                            strm.BeginRead(rxBuffer, 0, rxBuffer.Length, ReceiveModbusCallback, stream);
+                            strm.BeginRead(rxBuffer, 0, this.expectedLen, ReceiveModbusCallback, stream);
                         }
                     }
                     else
@@ -323,7 +332,7 @@ namespace PelbeLix
                             masker = new byte[4];
 
                         Array.Copy(rxBuffer, masker, 4);
-                        strm.BeginRead(rxBuffer, 0, rxBuffer.Length, ReceiveModbusCallback, stream);
+                        strm.BeginRead(rxBuffer, 0, this.expectedLen, ReceiveModbusCallback, stream);
                     }
                     else
                     {
@@ -376,7 +385,7 @@ namespace PelbeLix
                     else
                     {
                         // keep collecting
-                        stream.BeginRead(rxBuffer, this.rxLen, rxBuffer.Length - this.rxLen, ReceiveModbusCallback, stream);
+                        stream.BeginRead(rxBuffer, this.rxLen, this.expectedLen - this.rxLen, ReceiveModbusCallback, stream);
                     }
                 }
                 catch(Exception ex)

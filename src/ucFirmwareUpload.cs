@@ -116,8 +116,10 @@ namespace PelbeLix
                     }
                     break;
                 case UploadState.Uploading:
-                    // 0 accepts the block. SendNextBlock returns true once the last block is
-                    // queued, so the next answer goes to FinishSend.
+                case UploadState.FinishSend when e.ReceivedData[0] != 0:
+                    // 0 accepts the block, and any other code, also for the last block, ends the
+                    // upload. SendNextBlock returns true once the last block is queued, so the next
+                    // answer goes to FinishSend.
                     if (e.ReceivedData[0] == 0)
                     {
                         if (SendNextBlock())
@@ -135,7 +137,7 @@ namespace PelbeLix
                     break;
                 case UploadState.FinishSend:
 
-                    // Reached on the answer to the last block. Command 3 carries the total length,
+                    // Reached when the last block is accepted. Command 3 carries the total length,
                     // which GetSendData splits into two registers, and setting Idle means this
                     // command's own answer falls to the default case and is ignored.
                     FirmwareCommand fcmd = new FirmwareCommand();

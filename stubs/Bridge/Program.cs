@@ -445,9 +445,13 @@ usage: mono Bridge.exe MODE HOST [--unit ADDRESS=DEVICEID]... [--image FILE]
                 Console.WriteLine("upgrade refused: " + response);
                 return;
             }
-            string accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC11D65")));
+            string accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
             if (!response.ToString().Contains("Sec-WebSocket-Accept: " + accept))
-                Console.WriteLine("note: Sec-WebSocket-Accept does not match the key sent");
+            {
+                // As a standard client does, it closes a connection whose accept does not fit its key.
+                Console.WriteLine("upgrade refused: Sec-WebSocket-Accept does not match the key sent");
+                return;
+            }
             Console.WriteLine("WebSocket open");
 
             object sendLock = new object();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using PelbeLix.supported_nodes;
 using Xunit;
 
@@ -36,11 +37,22 @@ namespace PelbeLix.Tests
         [InlineData(RegisterValueFormat.Text, 2, "ABC", new short[] { 0x4142, 0x4300 })]
         [InlineData(RegisterValueFormat.IpAddress, 2, "10.0.1.2", new short[] { 0x0102, 0x0A00 })]
         [InlineData(RegisterValueFormat.HexArray, 1, "1A 2B", new short[] { 0x1A2B })]
+        [InlineData(RegisterValueFormat.Timestamp, 2, "02-01-70 00:00:00", new short[] { 0x5180, 0x0001 })]
         public void TypedTextIsEncodedInTheRegisterFormat(RegisterValueFormat format, int length, string typed, short[] registers)
         {
-            AutoModbusAction action = new AutoModbusAction { define = new ModBusRegisterDefine(RegisterAccessRights.Write, 40000, length, "value", format) };
-            Assert.True(action.SetSendData(typed));
-            Assert.Equal(registers, action.GetSendData());
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            // A date is typed day first, as it shows, also where the culture puts the month first.
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                AutoModbusAction action = new AutoModbusAction { define = new ModBusRegisterDefine(RegisterAccessRights.Write, 40000, length, "value", format) };
+                Assert.True(action.SetSendData(typed));
+                Assert.Equal(registers, action.GetSendData());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Theory]

@@ -1,8 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -91,6 +95,8 @@ namespace PelbeLix.Tests
                     Ui.WaitUntil(() => standIn.Output.Contains("WebSocket open"), "the upgrade\n" + standIn.Output);
                     ReadsDeviceId(webSocket, standIn);
                 }
+                // The bridge has gone, and its closed connection ends the WebSocket's.
+                Ui.WaitUntil(() => webSocket.ConnectionState == ConnectionState.Disconnected, "the close");
                 webSocket.Disconnect();
             });
         }
@@ -138,7 +144,7 @@ namespace PelbeLix.Tests
         }
 
         [Fact]
-        public void AnswerBehindAnUnaskedFrameInOneReadFinishesItsAction()
+        public void AnswersInOneReadWithAnotherFrameOrSplitOverTwoFinishTheirActions()
         {
             Ui.Run(form =>
             {
@@ -156,14 +162,78 @@ namespace PelbeLix.Tests
                             // A value list the bridge sends unasked (45003 = 9), then the answer (7), in one write.
                             byte[] frames = { 0, 0, 0, 0, 0, 7, 2, 0x66, 1, 0xAF, 0xCB, 0, 9, request[0], request[1], 0, 0, 0, 5, 2, 3, 2, 0, 7 };
                             stream.Write(frames, 0, frames.Length);
+                            // The next answer (8) comes in two reads.
+                            stream.Read(request, 0, request.Length);
+                            stream.Write(new byte[] { request[0], request[1], 0, 0 }, 0, 4);
+                            Thread.Sleep(200);
+                            stream.Write(new byte[] { 0, 5, 2, 3, 2, 0, 8 }, 0, 7);
                         });
                         Ui.WaitUntil(() => listener.ConnectionState == ConnectionState.Connected, "connection");
                         Assert.Equal(new short[] { 7 }, Queue(listener, ModBusFunctionCode.READ_HOLDING_REGISTERS, 45003, 1).ReceivedData);
+                        Assert.Equal(new short[] { 8 }, Queue(listener, ModBusFunctionCode.READ_HOLDING_REGISTERS, 45003, 1).ReceivedData);
                     }
                 }
                 finally
                 {
                     listener.Disconnect();
+                }
+            });
+        }
+
+        static SslStream WebSocketClient()
+        {
+            SslStream ssl = new SslStream(new TcpClient("127.0.0.1", 443).GetStream(), false, (s, certificate, chain, errors) => true);
+            ssl.AuthenticateAsClient("localhost");
+            return ssl;
+        }
+
+        static byte[] WebSocketFrame(byte opcode, byte[] mask, byte[] payload)
+        {
+            return new byte[] { (byte)(0x80 | opcode), (byte)((mask == null ? 0 : 0x80) | payload.Length) }.Concat(mask ?? new byte[0])
+                .Concat(payload.Select((b, i) => (byte)(mask == null ? b : b ^ mask[i % 4]))).ToArray();
+        }
+
+        [Fact]
+        public void WebSocketLetsAHalfRequestGoAndHandlesEachFrameOfOneRead()
+        {
+            Ui.Run(form =>
+            {
+                MakeCertificate();
+                WebSocketModbus webSocket = new WebSocketModbus();
+                webSocket.Connect("");
+                try
+                {
+                    using (SslStream client = WebSocketClient())
+                        client.Write(Encoding.ASCII.GetBytes("GET / HTTP/1.1\r\n"));
+                    Ui.WaitUntil(() => webSocket.ConnectionState == ConnectionState.Disconnected, "the end of the half request");
+                }
+                finally
+                {
+                    webSocket.Disconnect();
+                }
+
+                webSocket = new WebSocketModbus();
+                int valueLists = 0;
+                webSocket.RegisterValueListReceived += (s, e) => Interlocked.Increment(ref valueLists);
+                webSocket.Connect("");
+                try
+                {
+                    using (SslStream client = WebSocketClient())
+                    {
+                        client.Write(Encoding.ASCII.GetBytes("GET / HTTP/1.1\r\nUpgrade: websocket\r\nSec-WebSocket-Key: AAAAAAAAAAAAAAAAAAAAAA==\r\n\r\n"));
+                        byte[] response = new byte[512];
+                        Assert.StartsWith("HTTP/1.1 101", Encoding.ASCII.GetString(response, 0, client.Read(response, 0, response.Length)));
+                        // Value lists, masked and not, and an empty ping, in one write.
+                        byte[] list = { 0, 0, 0, 0, 0, 7, 2, 0x66, 1, 0xAF, 0xCB, 0, 9 }, mask = { 1, 2, 3, 4 };
+                        client.Write(WebSocketFrame(2, mask, list).Concat(WebSocketFrame(9, mask, new byte[0]))
+                            .Concat(WebSocketFrame(2, null, list)).Concat(WebSocketFrame(2, mask, list)).ToArray());
+                        Ui.WaitUntil(() => valueLists == 3, "three value lists");
+                    }
+                    Ui.WaitUntil(() => webSocket.ConnectionState == ConnectionState.Disconnected, "the close");
+                }
+                finally
+                {
+                    webSocket.Disconnect();
                 }
             });
         }

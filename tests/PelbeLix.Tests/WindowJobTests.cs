@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using PelbeLix.supported_nodes;
 using Xunit;
@@ -156,6 +158,12 @@ namespace PelbeLix.Tests
                 Ui.Pump(500);
                 Assert.Equal(writes, Writes(standIn));
             });
+            WithBridge((form, standIn) =>
+            {
+                Assert.IsType<DALBETIA_02A55>(ShowNode(form, 1));
+                Write(form, "New RF serial", "0x12345678");
+                Assert.Equal("0x12345678", Read(form, "New RF serial").Data);
+            }, "--unit 1=0001C92A");
         }
 
         [Fact]
@@ -272,6 +280,44 @@ namespace PelbeLix.Tests
                 Ui.WaitUntil(() => File.Exists(received), "the stored image");
                 Assert.Equal(firmware, File.ReadAllBytes(received));
             }, "--image " + received);
+
+            // A bridge that refuses the last block: the upload stops there and says why.
+            Ui.Run(form =>
+            {
+                Ui.Get<ComboBox>(form, "cbTransport").SelectedIndex = 1;
+                Ui.Get<NumericUpDown>(form, "nudBridgeAddress").Value = 1;
+                Ui.Click(form, "btnConnect");
+                try
+                {
+                    using (TcpClient bridge = new TcpClient("127.0.0.1", 502))
+                    {
+                        NetworkStream stream = bridge.GetStream();
+                        Task.Run(() =>
+                        {
+                            BinaryReader reader = new BinaryReader(stream);
+                            while (true)
+                            {
+                                byte[] header = reader.ReadBytes(7), pdu = reader.ReadBytes((header[4] << 8 | header[5]) - 1);
+                                // The command and each 200-byte block are taken; the shorter last block fails its hash check (5).
+                                byte code = (byte)(pdu[0] == 0x42 && pdu[11] < 200 ? 5 : 0);
+                                stream.Write(new byte[] { header[0], header[1], 0, 0, 0, 5, header[6], pdu[0], 2, 0, code }, 0, 11);
+                            }
+                        });
+                        Ui.WaitUntil(() => form.ModbusInterface.ConnectionState == ConnectionState.Connected, "connection");
+                        Ui.Pump(500); // the stand-in's answer to the last command, if still on its way, comes to the idle upload
+                        Ui.Get<TabControl>(form, "tabs").SelectedTab = Ui.Get<TabPage>(form, "tabFirmware");
+                        ucFirmwareUpload upload = (ucFirmwareUpload)Ui.Get<TabPage>(form, "tabFirmware").Controls[0];
+                        Ui.Set(upload, "firmware", firmware);
+                        Ui.Click(upload, "btnUpdate");
+                        Ui.WaitUntil(() => Ui.MessageBoxes.Count == 1, "the refusal");
+                        Assert.Equal("Error uploading: HashFail", Ui.MessageBoxes[0]);
+                    }
+                }
+                finally
+                {
+                    Ui.Click(form, "btnDisconnect");
+                }
+            });
         }
     }
 }
