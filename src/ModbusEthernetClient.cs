@@ -19,7 +19,7 @@ namespace PelbeLix
             var ipE = Dns.GetHostAddresses(strConnect);
 
             int i = 0;
-            while (i < ipE.Length && ipE[i].AddressFamily != AddressFamily.InterNetwork)
+            while (ipE[i].AddressFamily != AddressFamily.InterNetwork)
             {
                 i++;
             }
