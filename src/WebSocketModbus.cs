@@ -155,7 +155,7 @@ namespace PelbeLix
                             SslStream ssls = stream as SslStream;
                             if(ssls != null)
                             {
-                                NewMethod(ssls);
+                                DumpSslDetails(ssls);
                             }
                         }
                         else
@@ -186,7 +186,7 @@ namespace PelbeLix
             }
         }
 
-        private void NewMethod(SslStream stream)
+        private void DumpSslDetails(SslStream stream)
         {
             Debug.WriteLine("Cipher: {0} strength {1}", stream.CipherAlgorithm, stream.CipherStrength);
             Debug.WriteLine("Hash: {0} strength {1}", stream.HashAlgorithm, stream.HashStrength);
