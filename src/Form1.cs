@@ -26,7 +26,7 @@ namespace PelbeLix
         public Form1()
         {
             InitializeComponent();
-            Trace.Listeners.Add(new MyDgTranceListener(dgvLog));
+            Trace.Listeners.Add(new MyDgTraceListener(dgvLog));
             Nodes.LoadSupportedNodes();
             Text = "PelbeLix - build " + Assembly.GetExecutingAssembly().GetLinkerTime();
 

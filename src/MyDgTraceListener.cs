@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace PelbeLix
 {
-    class MyDgTranceListener : TraceListener
+    class MyDgTraceListener : TraceListener
     {
         class TraceItem
         {
@@ -56,7 +56,7 @@ namespace PelbeLix
         StringBuilder line = new StringBuilder();
         System.ComponentModel.BindingList<TraceItem> traceItems = new System.ComponentModel.BindingList<TraceItem>();
 
-        public MyDgTranceListener(DataGridView dg)
+        public MyDgTraceListener(DataGridView dg)
         {
             SetDatagridControl(dg);
         }
