@@ -127,11 +127,9 @@ namespace PelbeLix
         {
             using (Ping testPing = new Ping())
             {
-                PingOptions options = new PingOptions(1, true);
-
                 // Blocks for up to 100 ms; the reply is discarded and a PingException is not caught
                 // here.
-                PingReply reply = testPing.Send("10.255.255.255", 100);
+                testPing.Send("10.255.255.255", 100);
             }
         }
 
@@ -143,9 +141,7 @@ namespace PelbeLix
         {
             using (Ping testPing = new Ping())
             {
-                PingOptions options = new PingOptions(1, true);
-
-                PingReply reply = testPing.Send(ip, 100);
+                testPing.Send(ip, 100);
             }
         }
 	}

@@ -44,7 +44,6 @@ namespace PelbeLix
 
         public CDCnotification(IntPtr windowHandle)
         {
-            IntPtr devBroadcastDeviceInterfaceBuffer = IntPtr.Zero;
             try
             {
                 DEV_BROADCAST_DEVICEINTERFACE devBroadcastDeviceInterface = new DEV_BROADCAST_DEVICEINTERFACE();
@@ -60,10 +59,6 @@ namespace PelbeLix
             catch (Exception ex)
             {
                 Trace.TraceError(ex.Message);
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(devBroadcastDeviceInterfaceBuffer);
             }
         }
 

@@ -270,11 +270,11 @@ namespace PelbeLix
 
             if (type == 0xF1)
             {
-                bytes = BitConverter.GetBytes((double)(double)value);
+                bytes = BitConverter.GetBytes((double)value);
             }
             else if (type == 0xF0)
             {
-                bytes = BitConverter.GetBytes((float)(float)value);
+                bytes = BitConverter.GetBytes((float)value);
             }
             else
             {
