@@ -43,21 +43,21 @@ namespace PelbeLix
 
         public short[] stringToData(string text, RegisterValueFormat format, int length)
         {
-            byte bits = 255;
+            byte type = 255;
             short[] array = null;
             switch (format)
             {
                 case RegisterValueFormat.TEXT:
                     {
                         byte[] bytes = Encoding.Default.GetBytes(text);
-                        int num = Math.Min(length, (bytes.Length + 1) / 2);
+                        int registerCount = Math.Min(length, (bytes.Length + 1) / 2);
                         array = new short[length];
-                        for (int i = 0; i < num; i++)
+                        for (int i = 0; i < registerCount; i++)
                         {
-                            array[i] = (short)((int)bytes[i * 2] << 8);
+                            array[i] = (short)(bytes[i * 2] << 8);
                             if (i * 2 + 1 < bytes.Length)
                             {
-                                array[i] |= (short)bytes[i * 2 + 1];
+                                array[i] |= bytes[i * 2 + 1];
                             }
                         }
                         break;
@@ -73,8 +73,8 @@ namespace PelbeLix
                         IPAddress iPAddress = IPAddress.Parse(text);
                         byte[] addressBytes = iPAddress.GetAddressBytes();
                         array = new short[2];
-                        array[0] = (short)((int)addressBytes[2] << 8 | (int)addressBytes[3]);
-                        array[1] = (short)((int)addressBytes[0] << 8 | (int)addressBytes[1]);
+                        array[0] = (short)(addressBytes[2] << 8 | addressBytes[3]);
+                        array[1] = (short)(addressBytes[0] << 8 | addressBytes[1]);
                     }
                     catch
                     {
@@ -82,54 +82,54 @@ namespace PelbeLix
                     }
                     return array;
                 case RegisterValueFormat.HEX4:
-                    bits = 16;
+                    type = (byte)RegisterValueFormat.UINT16;
                     break;
                 case RegisterValueFormat.HEX6:
                 case RegisterValueFormat.HEX8:
-                    bits = 32;
+                    type = (byte)RegisterValueFormat.UINT32;
                     break;
                 case RegisterValueFormat.ARRAY8:
                     return this.ParseArray(text);
                 case RegisterValueFormat.TIME:
                     {
-                        uint num2 = ConversionTool.ConvertToUnixTime(text);
+                        uint unixTime = ConversionTool.ConvertToUnixTime(text);
                         return new short[]
                         {
-                            (short)num2,
-                            (short)(num2 >> 16)
+                            (short)unixTime,
+                            (short)(unixTime >> 16)
                         };
                     }
                 default:
-                    bits = (byte)format;
+                    type = (byte)format;
                     break;
             }
-            if (bits != 255)
+            if (type != 255)
             {
-                bool flag = false;
+                bool parsed = false;
                 decimal value;
                 if (text.StartsWith("0x"))
                 {
                     text = text.Remove(0, 2);
-                    if ((bits & 128) == 128)
+                    if ((type & 128) == 128)
                     {
-                        int value2;
-                        flag = int.TryParse(text, NumberStyles.HexNumber, null, out value2);
-                        value = Convert.ToDecimal(value2);
+                        int signedValue;
+                        parsed = int.TryParse(text, NumberStyles.HexNumber, null, out signedValue);
+                        value = Convert.ToDecimal(signedValue);
                     }
                     else
                     {
-                        uint value3;
-                        flag = uint.TryParse(text, NumberStyles.HexNumber, null, out value3);
-                        value = Convert.ToDecimal(value3);
+                        uint unsignedValue;
+                        parsed = uint.TryParse(text, NumberStyles.HexNumber, null, out unsignedValue);
+                        value = Convert.ToDecimal(unsignedValue);
                     }
                 }
                 else
                 {
-                    flag = decimal.TryParse(text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+                    parsed = decimal.TryParse(text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
                 }
-                if (flag)
+                if (parsed)
                 {
-                    if ((bits & 112) <= 16)
+                    if ((type & 112) <= 16)
                     {
                         array = new short[1];
                     }
@@ -137,7 +137,7 @@ namespace PelbeLix
                     {
                         array = new short[2];
                     }
-                    ConversionTool.Encode(bits, value, 0, array);
+                    ConversionTool.Encode(type, value, 0, array);
                 }
             }
             return array;
@@ -146,31 +146,31 @@ namespace PelbeLix
         private short[] ParseArray(string text)
         {
             List<byte> list = new List<byte>();
-            string[] array = text.Split(new char[]{' '});
-            foreach (string text2 in array)
+            string[] groups = text.Split(new char[]{' '});
+            foreach (string group in groups)
             {
-                int num = text2.Length;
-                int num2 = 0;
-                int num3 = list.Count;
-                while (num > 0)
+                int remaining = group.Length;
+                int start = 0;
+                int insertAt = list.Count;
+                while (remaining > 0)
                 {
-                    int num4 = Math.Min(2, num);
-                    num2 = num - num4;
+                    int digits = Math.Min(2, remaining);
+                    start = remaining - digits;
                     byte item;
-                    if (byte.TryParse(text2.Substring(num2, num4), NumberStyles.HexNumber, null, out item))
+                    if (byte.TryParse(group.Substring(start, digits), NumberStyles.HexNumber, null, out item))
                     {
-                        list.Insert(num3, item);
+                        list.Insert(insertAt, item);
                     }
-                    num -= num4;
+                    remaining -= digits;
                 }
             }
             short[] result = new short[(list.Count + 1) / 2];
             for (int j = 0; j < result.Length; j++)
             {
-                result[j] = (short)((int)list[j * 2] << 8);
+                result[j] = (short)(list[j * 2] << 8);
                 if (j * 2 + 1 < list.Count)
                 {
-                    result[j] |= (short)list[j * 2 + 1];
+                    result[j] |= list[j * 2 + 1];
                 }
             }
             return result;
