@@ -62,7 +62,7 @@ namespace PelbeLix.supported_nodes
         private void button1_Click(object sender, EventArgs e)
         {
             var pw = tbPassword.Text;
-            var guid = tbServerURL.Text;
+            var serverUrl = tbServerURL.Text;
             // 69 registers: password at 0 to 3, server name at 4 to 60 and identifier at 61 to 68,
             // matching the device's Device Passw, Server domain name and UID registers from 41030.
             short[] sendData = new short[4 + 64 + 1];
@@ -78,7 +78,7 @@ namespace PelbeLix.supported_nodes
                 sendData[2] = (short)(val >> 32);
                 sendData[3] = (short)(val >> 48);
 
-                var arr = Encoding.ASCII.GetBytes(guid);
+                var arr = Encoding.ASCII.GetBytes(serverUrl);
 
                 // Two ASCII bytes go in each register, the first one high; "abc" gives 'a'<<8|'b'
                 // then 'c'<<8, and bytes past 114 are dropped.
@@ -90,9 +90,9 @@ namespace PelbeLix.supported_nodes
                         if ((i * 2) < arr.Length)
                             sendData[4 + i] = (short)(arr[i * 2] << 8);
                 }
-                var arr2 = ParseArray(textBox1.Text);
+                var guid = ParseArray(textBox1.Text);
 
-                Array.Copy(arr2, 0, sendData, 61, Math.Min(8, arr2.Length));
+                Array.Copy(guid, 0, sendData, 61, Math.Min(8, guid.Length));
 
 
                 ManualModbusAction action = new ManualModbusAction();

@@ -68,16 +68,16 @@ namespace PelbeLix.supported_nodes
 
         private void btnWriteAll_Click(object sender, EventArgs e)
         {
-           decimal dummy;
+           decimal value;
 
             //Parse all textboxes to decimal
             short[] regValues = new short[20*2];
             for (int index=0; index < startXposition; index++)
             {
-                if (Decimal.TryParse(lstTableDataTextbox[index].Text, out dummy) == true)
+                if (Decimal.TryParse(lstTableDataTextbox[index].Text, out value) == true)
                 {
 
-                    ConversionTool.Encode((byte)RegisterValueFormat.Temp16, dummy, index*2, regValues);
+                    ConversionTool.Encode((byte)RegisterValueFormat.Temp16, value, index*2, regValues);
 
                 }
                 else
