@@ -32,7 +32,7 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41033, 1, "OpenTherm Application fault bits"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41034, 1, "Auto allowed from therm"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41035, 1, "Cooling allowed from therm"));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41036, 2, "Installed Devices", RegisterValueFormat.Binary));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41036, 2, "Installed Devices", RegisterValueFormat.HEX8));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41038, 1, "Wired connected device from thermostat"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41039, 1, "RF connected device from thermostat"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41040, 1, "Heat/Cool switchover source from thermostat"));

@@ -12,10 +12,10 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41010, 1, "Led Colour"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41020, 8, "Lcd line 1", RegisterValueFormat.String));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41040, 8, "Lcd line 2", RegisterValueFormat.String));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41100, 1, "Sim CO2 value", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41101, 1, "Sim CO2 error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41105, 1, "CO2 sensor type", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41106, 1, "CO2 S8 PWM period", RegisterValueFormat.IntegerDecimal1));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41100, 1, "Sim CO2 value", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41101, 1, "Sim CO2 error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41105, 1, "CO2 sensor type", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41106, 1, "CO2 S8 PWM period", RegisterValueFormat.UINT16));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41200, 1, "GPIO DDR"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41201, 1, "GPIO PORT"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41202, 1, "GPIO PIN"));
@@ -36,17 +36,17 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41226, 1, "GPIO PIN Bit 6"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41227, 1, "GPIO PIN Bit 7"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 43000, 1, "Duty cycle input 0"));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 43001, 2, "Frequency (Hz) input 0", RegisterValueFormat.IntegerDecimal2)); 
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 43003, 2, "PeriodTime (us) input 0", RegisterValueFormat.IntegerDecimal2)); 
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 43001, 2, "Frequency (Hz) input 0", RegisterValueFormat.UINT32)); 
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 43003, 2, "PeriodTime (us) input 0", RegisterValueFormat.UINT32)); 
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44010, 1, "ADC mask byte"));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44000, 1, "ADC channel 0", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44001, 1, "ADC channel 1", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44002, 1, "ADC channel 2", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44003, 1, "ADC channel 3", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44004, 1, "ADC channel 4", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44005, 1, "ADC channel 5", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44006, 1, "ADC channel 6", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44007, 1, "ADC channel 7", RegisterValueFormat.IntegerDecimal1));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44000, 1, "ADC channel 0", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44001, 1, "ADC channel 1", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44002, 1, "ADC channel 2", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44003, 1, "ADC channel 3", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44004, 1, "ADC channel 4", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44005, 1, "ADC channel 5", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44006, 1, "ADC channel 6", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44007, 1, "ADC channel 7", RegisterValueFormat.UINT16));
         }
     };
 

@@ -4,7 +4,7 @@ namespace PelbeLix.supported_nodes
     {
         public DFGT_03MC18()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 40051, 1, "Zone no", RegisterValueFormat.IntegerDecimal1));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 40051, 1, "Zone no", RegisterValueFormat.UINT16));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Flame status"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Fault"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 1, "Boost"));
@@ -33,13 +33,13 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41025, 1, "Cfg Wave user available"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41026, 1, "Cfg Light user available"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41027, 1, "Cfg Boost user available"));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41040, 2, "Room temperature", RegisterValueFormat.FloatingPointDecimal2));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41040, 2, "Room temperature", RegisterValueFormat.FLOAT32));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41100, 1, "Control Mode"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41101, 1, "Flame height"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41102, 1, "Pilot"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41103, 1, "Main burner"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41104, 1, "Second burner"));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41110, 2, "Room setpoint", RegisterValueFormat.FloatingPointDecimal2));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41110, 2, "Room setpoint", RegisterValueFormat.FLOAT32));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41120, 1, "Enable clock program"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41121, 1, "Light"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41122, 1, "Boost"));
@@ -68,34 +68,34 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42200, 1, "Wave installer setting"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42201, 1, "Light installer setting"));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 42202, 1, "Boost installer setting"));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43000, 1, "Flame current", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43010, 1, "ESYS communication fault", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43011, 1, "Internal temp too high fault", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43012, 1, "Internal NTC fault", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43013, 1, "External NTC fault", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43014, 1, "RF comm timeout error DFRC", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43015, 1, "Flame timeout fault", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43016, 1, "ESYS flame not detected", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43017, 1, "Disable contact close error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43018, 1, "ESSY pilot on below 30min error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43019, 1, "ESYS pilot on above 30min error ", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43020, 1, "ESYS not released error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43021, 1, "ESYS on mode error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43022, 1, "ESSY second on mode error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43023, 1, "ESYS wiring or gas valve error", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43024, 1, "ESYS internal failure", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43025, 1, "ESYS unknown failure", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43026, 1, "RF comm timeout error Gateway", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43050, 1, "Operation Starts Pilot", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43051, 1, "Operation Starts Main", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43052, 1, "Operation Starts Second", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43053, 1, "Operation Starts Light", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43054, 1, "Operation Starts Boostfan", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43055, 1, "Operation Hours Pilot", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43056, 1, "Operation Hours Main", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43057, 1, "Operation Hours Second", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43058, 1, "Operation Hours Light", RegisterValueFormat.IntegerDecimal1));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43059, 1, "Operation Hours Boostfan", RegisterValueFormat.IntegerDecimal1));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43000, 1, "Flame current", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43010, 1, "ESYS communication fault", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43011, 1, "Internal temp too high fault", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43012, 1, "Internal NTC fault", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43013, 1, "External NTC fault", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43014, 1, "RF comm timeout error DFRC", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43015, 1, "Flame timeout fault", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43016, 1, "ESYS flame not detected", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43017, 1, "Disable contact close error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43018, 1, "ESSY pilot on below 30min error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43019, 1, "ESYS pilot on above 30min error ", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43020, 1, "ESYS not released error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43021, 1, "ESYS on mode error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43022, 1, "ESSY second on mode error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43023, 1, "ESYS wiring or gas valve error", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43024, 1, "ESYS internal failure", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43025, 1, "ESYS unknown failure", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43026, 1, "RF comm timeout error Gateway", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43050, 1, "Operation Starts Pilot", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43051, 1, "Operation Starts Main", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43052, 1, "Operation Starts Second", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43053, 1, "Operation Starts Light", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43054, 1, "Operation Starts Boostfan", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43055, 1, "Operation Hours Pilot", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43056, 1, "Operation Hours Main", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43057, 1, "Operation Hours Second", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43058, 1, "Operation Hours Light", RegisterValueFormat.UINT16));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 43059, 1, "Operation Hours Boostfan", RegisterValueFormat.UINT16));
         }
     }
 }

@@ -17,7 +17,7 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Ventilation inlet/supply request", RegisterValueFormat.ubyte, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 2, "Requested inlet/supply flow", RegisterValueFormat.f88, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41004, 2, "Requested exhaust flow", RegisterValueFormat.f88, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41006, 1, "Last Requested Speed mode", RegisterValueFormat.ubyte_xxx, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41006, 1, "Last Requested Speed mode", RegisterValueFormat.UINT8, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41007, 2, "Ambient temperature", RegisterValueFormat.f88, null));
 
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41009, 1, "Ambient Humidity", RegisterValueFormat.ubyte, null));

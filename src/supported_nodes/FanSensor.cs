@@ -8,7 +8,7 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Ventilation inlet/supply request", RegisterValueFormat.ubyte, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41010, 2, "Requested inlet/supply flow", RegisterValueFormat.f88, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41012, 2, "Requested exhaust flow", RegisterValueFormat.f88, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41020, 1, "Last Requested Speed mode", RegisterValueFormat.ubyte_xxx, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41020, 1, "Last Requested Speed mode", RegisterValueFormat.UINT8, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41021, 1, "Requested Temporary Time", RegisterValueFormat.ubyte, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41022, 1, "Req. Speed Temporary", RegisterValueFormat.ubyte, null));
 
@@ -27,7 +27,7 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41600, 2, "Outside Temperature", RegisterValueFormat.f88, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41700, 1, "Air Quality", RegisterValueFormat.ubyte, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41701, 1, "Air Quality Setpoint", RegisterValueFormat.ubyte, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41800, 1, "Digital Inputs", RegisterValueFormat.ubyte_xxx, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41800, 1, "Digital Inputs", RegisterValueFormat.UINT8, null));
         }
     }
 }

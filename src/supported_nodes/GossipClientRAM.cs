@@ -6,8 +6,8 @@ namespace PelbeLix.supported_nodes
     {
         public GossipClientRAM()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Network ID", RegisterValueFormat.ubyte_xxx, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 2, "Gateway", RegisterValueFormat.f88_xxx, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Network ID", RegisterValueFormat.UINT8, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 2, "Gateway", RegisterValueFormat.f88, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41003, 1, "Number of", RegisterValueFormat.uword, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41004, 1, "Index", RegisterValueFormat.uword, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41005, 1, "Max hop count", RegisterValueFormat.uword, null));

@@ -77,7 +77,7 @@ namespace PelbeLix.supported_nodes
                 if (Decimal.TryParse(lstTableDataTextbox[index].Text, out value) == true)
                 {
 
-                    ConversionTool.Encode((byte)RegisterValueFormat.Temp16, value, index*2, regValues);
+                    ConversionTool.Encode((byte)RegisterValueFormat.FLOAT32, value, index*2, regValues);
 
                 }
                 else

@@ -16,7 +16,7 @@ namespace PelbeLix.supported_nodes
 
             for (int index = 0; index < 50; index ++)
             {
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41100+index*2, 2, string.Format("Learned address ({0})", index), RegisterValueFormat.UnsignedLongRecord, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41100+index*2, 2, string.Format("Learned address ({0})", index), RegisterValueFormat.UINT32, null));
             }
 
         }

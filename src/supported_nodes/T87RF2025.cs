@@ -5,7 +5,7 @@ namespace PelbeLix.supported_nodes
     {
         public T87RF2025()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 40051, 1, "Zone no", RegisterValueFormat.Decimal));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 40051, 1, "Zone no", RegisterValueFormat.UINT16));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 2, "Current Room Temp Setpoint Heating", RegisterValueFormat.Float));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 2, "Displayed Room Temperature", RegisterValueFormat.Float));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41004, 1, "Demand"));

@@ -6,7 +6,7 @@ namespace PelbeLix.supported_nodes
     {
         public VMS_02C05()
         {
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Co2 Level", RegisterValueFormat.Decimal));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Co2 Level", RegisterValueFormat.UINT16));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Ventilation demand %"));
         }
     }

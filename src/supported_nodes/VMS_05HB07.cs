@@ -6,7 +6,7 @@ namespace PelbeLix.supported_nodes
         public VMS_05HB07()
         {
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 2, "Ambient Temperature", RegisterValueFormat.Float));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 1, "Ambient Humidity", RegisterValueFormat.Decimal));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41002, 1, "Ambient Humidity", RegisterValueFormat.UINT16));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41003, 2, "Dew point", RegisterValueFormat.Float));
         }
     }

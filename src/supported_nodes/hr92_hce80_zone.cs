@@ -13,17 +13,17 @@ namespace PelbeLix.supported_nodes
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41000, 1, "Highest Window status of all devices of this zone", RegisterValueFormat.Dec16, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 41001, 1, "Highest Valve Position of all devices of this zone", RegisterValueFormat.Dec16, null));
 
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41100, 2, "Room Temperature", RegisterValueFormat.Temp16, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41102, 2, "Room Temperature Heating Setpoint", RegisterValueFormat.Temp16, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41104, 2, "Room Temperature Setpoint offset", RegisterValueFormat.Temp16, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41106, 2, "Room Temperature Cooling Setpoint", RegisterValueFormat.Temp16, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41108, 2, "Distributed Room Temperature", RegisterValueFormat.Temp16, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41100, 2, "Room Temperature", RegisterValueFormat.FLOAT32, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41102, 2, "Room Temperature Heating Setpoint", RegisterValueFormat.FLOAT32, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41104, 2, "Room Temperature Setpoint offset", RegisterValueFormat.FLOAT32, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41106, 2, "Room Temperature Cooling Setpoint", RegisterValueFormat.FLOAT32, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41108, 2, "Distributed Room Temperature", RegisterValueFormat.FLOAT32, null));
 
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41200, 1, "Language code", RegisterValueFormat.RawBytes16, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41201, 1, "Country code", RegisterValueFormat.RawBytes16, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41202, 10, "Zone name", RegisterValueFormat.RawBytes16, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41300, 2, "Lower Limit Room Temperature Setpoint", RegisterValueFormat.Temp16, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41302, 2, "Upper Limit Room Temperature Setpoint", RegisterValueFormat.Temp16, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41300, 2, "Lower Limit Room Temperature Setpoint", RegisterValueFormat.FLOAT32, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41302, 2, "Upper Limit Room Temperature Setpoint", RegisterValueFormat.FLOAT32, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41304, 1, "Window function", RegisterValueFormat.UnsignedInt, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41305, 1, "Local lock operation", RegisterValueFormat.UnsignedInt, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 41306, 1, "Heat/Cool Switch", RegisterValueFormat.UnsignedInt, null));
