@@ -70,7 +70,7 @@ namespace PelbeLix
         {
             if (this.ethModbus != null && this.ethModbus.Connected)
             {
-                ushort transactionID;
+                ushort length;
 
                 byte[] raw = null;
 
@@ -81,9 +81,9 @@ namespace PelbeLix
                 switch (actionToSend.FuncCode)
                 {
                     case ModBusFunctionCode.READ_HOLDING_REGISTERS:
-                        transactionID = (ushort)actionToSend.GetSendData()[0];
+                        length = (ushort)actionToSend.GetSendData()[0];
 
-                        raw = this.CreateReadHeader(this.id, actionToSend.slave, actionToSend.registerAddress, transactionID, actionToSend.FuncCode);
+                        raw = this.CreateReadHeader(this.id, actionToSend.slave, actionToSend.registerAddress, length, actionToSend.FuncCode);
                         break;
                     case ModBusFunctionCode.WRITE_MULTIPLE_REGISTERS:
                     case ModBusFunctionCode.FIRMWARE_UPDATE_COMMAND:
