@@ -33,12 +33,12 @@ namespace PelbeLix
         public static uint ConvertToUnixTime(string time)
         {
             DateTime t = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Unspecified);
-            double time_uint = 0u;
+            double seconds = 0;
             if (DateTime.TryParseExact(time, "dd-MM-yy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out t) || DateTime.TryParse(time, out t))
             {                
-                time_uint = (t - _1970).TotalSeconds;
+                seconds = (t - _1970).TotalSeconds;
             }
-            return (uint)time_uint;
+            return (uint)seconds;
         }
 
         public static string DecodeModBusValue(short[] data, supported_nodes.RegisterValueFormat regFormat)        
@@ -131,7 +131,7 @@ namespace PelbeLix
                 {
                     decimal v;
                     // A false result, such as for an unknown width, shows as "Decode ERROR".
-                    if (!Decode((byte)(UInt16)regFormat, data, 0, out v))
+                    if (!Decode((byte)regFormat, data, 0, out v))
                         value = "Decode ERROR";
                     else
                         value = v.ToString();
