@@ -69,15 +69,15 @@ namespace PelbeLix.supported_nodes
 
             if (Environment.UserDomainName == "HCCP")
             {
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45000, 2, "Constant A2", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45002, 2, "Constant A1", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45004, 2, "Constant A0", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45006, 2, "Constant B2", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45008, 2, "Constant B1", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45010, 2, "Constant B0", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45012, 2, "Constant C2", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45014, 2, "Constant C1", RegisterValueFormat.f44_signed, null));
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45016, 2, "Constant C0", RegisterValueFormat.f44_signed, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45000, 2, "Constant A2", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45002, 2, "Constant A1", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45004, 2, "Constant A0", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45006, 2, "Constant B2", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45008, 2, "Constant B1", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45010, 2, "Constant B0", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45012, 2, "Constant C2", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45014, 2, "Constant C1", RegisterValueFormat.SINT8, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45016, 2, "Constant C0", RegisterValueFormat.SINT8, null));
 
                 modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45018, 1, "Relative minimum speed", RegisterValueFormat.ubyte, null));
                 modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 45019, 1, "Min relative min speed", RegisterValueFormat.ubyte, null));

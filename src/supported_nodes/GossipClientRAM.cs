@@ -33,9 +33,9 @@ namespace PelbeLix.supported_nodes
 
             for (int c = 0; c < 10; c++)
             {
-                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44100 + c*2, 2, "Metadata (" + c.ToString() + ")", RegisterValueFormat.f44_ubyte, null));
+                modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44100 + c*2, 2, "Metadata (" + c.ToString() + ")", RegisterValueFormat.UINT8, null));
             }
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44298, 2, "Metadata (" + 99.ToString() + ")", RegisterValueFormat.f44_ubyte, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 44298, 2, "Metadata (" + 99.ToString() + ")", RegisterValueFormat.UINT8, null));
 
 
             for (int c = 0; c < 10; c++)

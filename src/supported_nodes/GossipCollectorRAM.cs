@@ -6,7 +6,7 @@ namespace PelbeLix.supported_nodes
         {
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.ReadWrite, 40120, 1, "RF statistics index", RegisterValueFormat.uword, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 40121, 1, "RF stats amount", RegisterValueFormat.uword, null));
-            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 40122, 2, "RF stats device ID", RegisterValueFormat.f44_ubyte, null));
+            modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 40122, 2, "RF stats device ID", RegisterValueFormat.UINT8, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 40124, 1, "RF stats average", RegisterValueFormat.uword, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 40125, 2, "RF stats stdev", RegisterValueFormat.f88, null));
             modbusRegisters.Add(new ModBusRegisterDefine(RegisterAccessRights.Read, 40127, 1, "RF stats min", RegisterValueFormat.uword, null));

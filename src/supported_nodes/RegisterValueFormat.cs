@@ -20,8 +20,8 @@ namespace PelbeLix.supported_nodes
         TIME = 264,
 
         // Names used by the node definitions for the formats above.
-        ubyte = UINT8, f44_ubyte = UINT8,
-        sbyte_ = SINT8, f44_signed = SINT8,
+        ubyte = UINT8,
+        sbyte_ = SINT8,
         Unsigned = UINT16, UnsignedInt = UINT16, uword = UINT16, U16 = UINT16, Dec16 = UINT16,
         Signed = SINT16, Signed16 = SINT16,
         Unsigned32 = UINT32, UInt32 = UINT32, U32 = UINT32, Dec32 = UINT32,

@@ -15,7 +15,7 @@ namespace PelbeLix.Tests
         [InlineData(RegisterValueFormat.f88, new short[] { -384 }, "-1.5")]
         [InlineData(RegisterValueFormat.I16_1DGT, new short[] { -215 }, "-21.5")]
         [InlineData(RegisterValueFormat.SINT16, new short[] { -2 }, "-2")]
-        [InlineData(RegisterValueFormat.f44_signed, new short[] { 0x00FF }, "-1")]
+        [InlineData(RegisterValueFormat.SINT8, new short[] { 0x00FF }, "-1")]
         [InlineData(RegisterValueFormat.Dec32, new short[] { 0x5678, 0x1234 }, "305419896")]
         [InlineData(RegisterValueFormat.Flags, new short[] { -1 }, "0xFFFF")]
         [InlineData(RegisterValueFormat.HEX8, new short[] { 0x5678, 0x1234 }, "0x12345678")]
